@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows luna when the scene starts and hides it on game over. GamePlay does not show it again.
+/// </summary>
+public class StartLuna : MonoBehaviour
+{
+	public GameObject luna;
+
+    void Start()
+    {
+		EventManager.GameOver += new EventManager.GameEvent(this.GameOver);
+		luna.SetActive(true);
+	}
+
+	void OnDestroy()
+    {
+		EventManager.GameOver -= new EventManager.GameEvent(this.GameOver);
+	}
+
+	void GameOver()
+    {
+		luna.SetActive(false);
+	}
+}
