@@ -90,8 +90,8 @@ namespace UnityEngine
 			Send("Update");
 			foreach (Routine r in routines.ToArray())
 			{
-				if (routines.Contains(r) && clock >= r.wake - 1e-6)
-					Resume(r);
+				if (clock >= r.wake - 1e-6 && !Advance(r))
+					routines.Remove(r);
 			}
 			drawn.Clear();
 			Send("OnGUI");
@@ -149,19 +149,18 @@ namespace UnityEngine
 
 		internal static void Start(MonoBehaviour owner, IEnumerator routine)
 		{
-			Resume(new Routine { owner = owner, routine = routine });
+			Routine r = new Routine { owner = owner, routine = routine };
+			if (Advance(r))
+				routines.Add(r);
 		}
 
-		static void Resume(Routine r)
+		/// <summary>Runs the routine to its next yield and sets when it wakes; false once it has ended.</summary>
+		static bool Advance(Routine r)
 		{
-			if (r.routine.MoveNext())
-			{
-				r.wake = clock + ((WaitForSeconds)r.routine.Current).seconds;
-				if (!routines.Contains(r))
-					routines.Add(r);
-			}
-			else
-				routines.Remove(r);
+			if (!r.routine.MoveNext())
+				return false;
+			r.wake = clock + ((WaitForSeconds)r.routine.Current).seconds;
+			return true;
 		}
 
 		internal static void Draw(string kind, Rect rect, string text, GUIStyle style)
