@@ -69,6 +69,7 @@ public class HUDManager : MonoBehaviour
 	void GameOver()
     {
 		showHud = false;
+		showTimer = false;
 	}
 
 	void ApplySettings()

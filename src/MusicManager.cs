@@ -62,6 +62,8 @@ public class MusicManager : MonoBehaviour
 
 	void GamePlay()
 	{
+		// A skipped intro's fade must not switch to the intro music during play.
+		StopAllCoroutines();
 		StartCoroutine(FadeOut());
 	}
 

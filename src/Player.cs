@@ -190,7 +190,8 @@ public class Player : MonoBehaviour
 
 			if(Input.GetButtonDown("boost"))
 			{
-				// Boosting needs at least 10 power to start and ends once power falls below 10.
+				// Boosting needs at least 10 power to start and, outside a super boost, ends once power
+				// falls below 10.
 				if(ScoreManager.power >= 10)
 				{
 					if(canBoost == true)
@@ -212,7 +213,7 @@ public class Player : MonoBehaviour
 				}
 			}
 
-			if(ScoreManager.power < 10)
+			if(ScoreManager.power < 10 && canBoost == true)
 			{
 				boost = false;
 				newFov = 58;

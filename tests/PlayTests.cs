@@ -139,6 +139,7 @@ public class PlayTests
 		Assert.Equal(100, ScoreManager.power);
 		Assert.Equal(1, StatsManager.gameOrbs);
 
+		ScoreManager.power = 5;
 		Orb("bonusBoost");
 		Game.Do("wait 2");
 		Assert.True(Player.p.boost);
@@ -172,6 +173,14 @@ public class PlayTests
 		Game.Do("wait 2");
 		Assert.False(Player.p.canMove);
 		Assert.Contains("Game over", Game.Drawn("Label"));
+
+		// A game over that comes first stops the countdown.
+		int gameOvers = 0;
+		EventManager.GameOver += () => gameOvers++;
+		Game.Do("click Play Again", "wait 1");
+		EventManager.TGameOver();
+		Game.Do("wait 120");
+		Assert.Equal(1, gameOvers);
 	}
 
 	[Fact]

@@ -154,6 +154,11 @@ namespace UnityEngine
 				routines.Add(r);
 		}
 
+		internal static void Stop(MonoBehaviour owner)
+		{
+			routines.RemoveAll(r => r.owner == owner);
+		}
+
 		/// <summary>Runs the routine to its next yield and sets when it wakes; false once it has ended.</summary>
 		static bool Advance(Routine r)
 		{

@@ -127,6 +127,11 @@ namespace UnityEngine
 			Engine.Start(this, routine);
 		}
 
+		public void StopAllCoroutines()
+		{
+			Engine.Stop(this);
+		}
+
 		/// <summary>Calls the script's method of that name, if it has one.</summary>
 		internal void Send(string message)
 		{
