@@ -31,15 +31,15 @@ public class CloudSpawn : MonoBehaviour
 
     void Start()
     {
-		EventManager.GamePlay += new EventManager.GameEvent(this.GamePlay);
-		EventManager.GameOver += new EventManager.GameEvent(this.GameOver);
+		EventManager.GamePlay += GamePlay;
+		EventManager.GameOver += GameOver;
 		isActive = false;
 	}
 
 	void OnDestroy()
     {
-		EventManager.GamePlay -= new EventManager.GameEvent(this.GamePlay);
-		EventManager.GameOver -= new EventManager.GameEvent(this.GameOver);
+		EventManager.GamePlay -= GamePlay;
+		EventManager.GameOver -= GameOver;
 	}
 
 	/// <summary>

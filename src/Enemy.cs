@@ -32,12 +32,12 @@ public class Enemy : MonoBehaviour
         }
 
 		// GameOver destroys every live enemy.
-		EventManager.GameOver += new EventManager.GameEvent(this.GameOver);
+		EventManager.GameOver += GameOver;
 	}
 
 	void OnDestroy()
     {
-		EventManager.GameOver -= new EventManager.GameEvent(this.GameOver);
+		EventManager.GameOver -= GameOver;
 	}
 
 	void GameOver()

@@ -29,8 +29,8 @@ public class EnemySpawn : MonoBehaviour
 
     void Start()
     {
-		EventManager.GamePlay += new EventManager.GameEvent(this.GamePlay);
-		EventManager.GameOver += new EventManager.GameEvent(this.GameOver);
+		EventManager.GamePlay += GamePlay;
+		EventManager.GameOver += GameOver;
 		isActive = false;
 		spawnReset = 0;
 		// The first spawn comes 51 ticks after distance passes startSpawn.
@@ -39,8 +39,8 @@ public class EnemySpawn : MonoBehaviour
 
 	void OnDestroy()
     {
-		EventManager.GamePlay -= new EventManager.GameEvent(this.GamePlay);
-		EventManager.GameOver -= new EventManager.GameEvent(this.GameOver);
+		EventManager.GamePlay -= GamePlay;
+		EventManager.GameOver -= GameOver;
 	}
 
 

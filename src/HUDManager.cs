@@ -34,18 +34,18 @@ public class HUDManager : MonoBehaviour
     void Start()
     {
 		showHud = false;
-		EventManager.GamePlay += new EventManager.GameEvent(this.GamePlay);
-		EventManager.GameOver += new EventManager.GameEvent(this.GameOver);
-		EventManager.ApplySettings += new EventManager.GameEvent(this.ApplySettings);
+		EventManager.GamePlay += GamePlay;
+		EventManager.GameOver += GameOver;
+		EventManager.ApplySettings += ApplySettings;
 
     }
 
 	void OnDestroy()
     {
-		// Removing a new delegate works because delegates compare equal by target and method.
-		EventManager.GamePlay -= new EventManager.GameEvent(this.GamePlay);
-		EventManager.GameOver -= new EventManager.GameEvent(this.GameOver);
-		EventManager.ApplySettings -= new EventManager.GameEvent(this.ApplySettings);
+		// Removing works because delegates compare equal by target and method.
+		EventManager.GamePlay -= GamePlay;
+		EventManager.GameOver -= GameOver;
+		EventManager.ApplySettings -= ApplySettings;
 	}
 
 	void GamePlay()

@@ -28,7 +28,7 @@ public class IntroManager : MonoBehaviour
 
     void Start()
     {
-		EventManager.PlayIntro += new EventManager.GameEvent(this.PlayIntro);
+		EventManager.PlayIntro += PlayIntro;
 		isActive = false;
 
 		newFade = 0;
@@ -38,7 +38,7 @@ public class IntroManager : MonoBehaviour
 
 	void OnDestroy()
     {
-		EventManager.PlayIntro -= new EventManager.GameEvent(this.PlayIntro);
+		EventManager.PlayIntro -= PlayIntro;
 	}
 
 	void PlayIntro()

@@ -9,13 +9,13 @@ public class StartLuna : MonoBehaviour
 
     void Start()
     {
-		EventManager.GameOver += new EventManager.GameEvent(this.GameOver);
+		EventManager.GameOver += GameOver;
 		luna.SetActive(true);
 	}
 
 	void OnDestroy()
     {
-		EventManager.GameOver -= new EventManager.GameEvent(this.GameOver);
+		EventManager.GameOver -= GameOver;
 	}
 
 	void GameOver()
