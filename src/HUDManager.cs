@@ -119,7 +119,7 @@ public class HUDManager : MonoBehaviour
 
 		if (SettingsManager.debug == true)
         {
-			GUI.Label(new Rect(10 * S, 10 * S, 10 * S, 10 * S), "debug mode", this.s);
+			GUI.Label(new Rect(10 * S, 10 * S, 10 * S, 10 * S), "debug mode", s);
 		}
 
 		if (showHud)
@@ -128,8 +128,8 @@ public class HUDManager : MonoBehaviour
 			lPower = Mathf.Lerp(lPower, ScoreManager.power, 0.1f);
 			lEndurance = Mathf.Lerp(lEndurance, ScoreManager.endurance, 0.1f);
 
-			GUI.Label(new Rect(width/2 - 10 * S, height - 45 * S, 10 * S, 10 * S), "" + (int)ScoreManager.score, this.sScore);
-			GUI.Label(new Rect(width / 2 - 10 * S, height - 68 * S, 10 * S, 10 * S), "" + (int)ScoreManager.distance, this.sDistance);
+			GUI.Label(new Rect(width/2 - 10 * S, height - 45 * S, 10 * S, 10 * S), "" + (int)ScoreManager.score, sScore);
+			GUI.Label(new Rect(width / 2 - 10 * S, height - 68 * S, 10 * S, 10 * S), "" + (int)ScoreManager.distance, sDistance);
 			GUI.DrawTexture(new Rect(width / 2 - 50 * S, height-45*S, 100 * S, 4*S), guiLine);
 
 			GUI.DrawTexture(new Rect(width / 2 - 100 * S, height - 6 * S, 200 * S, 6 * S), guiLine);
@@ -149,7 +149,7 @@ public class HUDManager : MonoBehaviour
 
 
 			string time = string.Format("{0:0}:{1:00}", minutes, seconds);
-			GUI.Label(new Rect(width / 2 - 10 * S, 0 * S, 10 * S, 10 * S), time, this.sTime);
+			GUI.Label(new Rect(width / 2 - 10 * S, 0 * S, 10 * S, 10 * S), time, sTime);
 			GUI.DrawTexture(new Rect(width / 2 - 50 * S, 46 * S, 100 * S, 4 * S), guiLine);
 
 			GUI.DrawTexture(new Rect(width / 2 - 100 * S, 0 * S, 200 * S, 6 * S), guiLine);
