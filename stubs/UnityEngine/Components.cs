@@ -66,12 +66,10 @@ namespace UnityEngine
 	public sealed class ParticleSystem : Component
 	{
 		public float emissionRate;
-		/// <summary>How many particles Emit has sent out.</summary>
-		public int emitted;
 
+		/// <summary>Nothing is rendered, so the particles go nowhere.</summary>
 		public void Emit(int count)
 		{
-			emitted += count;
 		}
 	}
 
